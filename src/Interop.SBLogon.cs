@@ -34,6 +34,61 @@ namespace SBLogon {
             this.Cleanup();
             GC.SuppressFinalize(this);
         }
+
+        public event Action<string> Logon
+        {
+            add
+            {
+                if (m_ConnectionPoint == null)
+                {
+                    Init();
+                }
+                IPswServerEvents_SinkHelper helper = new IPswServerEvents_SinkHelper { m_LogonDelegate = value };
+                m_ConnectionPoint.Advise(helper, out helper.m_dwCookie);
+                m_aEventSinkHelpers.Add(helper);
+            }
+            remove
+            {
+                foreach (IPswServerEvents_SinkHelper helper in m_aEventSinkHelpers ?? new ArrayList())
+                {
+                    if (helper.m_LogonDelegate == value)
+                    {
+                        m_ConnectionPoint.Unadvise(helper.m_dwCookie);
+                        m_aEventSinkHelpers.Remove(helper);
+                        return;
+                    }
+                }
+            }
+        }
+
+        void Cleanup()
+        {
+            while (m_aEventSinkHelpers?.Count > 0)
+            {
+                Logon -= ((IPswServerEvents_SinkHelper) m_aEventSinkHelpers[0]).m_LogonDelegate;
+            }
+        }
+    }
+
+    public interface IPswServerEvents
+    {
+        void Logon(string UserName);
+    }
+
+    public interface IPswServerEvents_Event
+    {
+        event Action<string> Logon;
+    }
+
+    sealed class IPswServerEvents_SinkHelper : IPswServerEvents
+    {
+        public Action<string> m_LogonDelegate;
+        public int m_dwCookie;
+
+        public void Logon(string UserName)
+        {
+            m_LogonDelegate(UserName);
+        }
     }
 
 }
